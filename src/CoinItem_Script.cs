@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;
+
+public class CoinItem_Script : MonoBehaviour {
+
+    // Use this for initialization
+    void Start () {
+	
+	}
+
+    //Destroy the coins the player dropped.
+    void OnCollisionEnter(Collision other) {
+
+        // Every collision with anything not tagged "Anything" starts another 10-second coroutine.
+        if (other.gameObject.tag != "Anything") {
+
+            StartCoroutine(DestroyThis());
+
+        }
+
+    }
+
+    IEnumerator DestroyThis() {
+
+        //Wait a little.
+        yield return new WaitForSeconds(10f);
+
+        //Search every child.
+        GameObject[] Children = GameObject.FindGameObjectsWithTag("DestructCoins");
+        // Flags every "DestructCoins" object in the scene, not only this one's children. Each must
+        // carry SmallItems_Script. Detaching first lets the children outlive this object and
+        // vanish on their own timers.
+        foreach (GameObject children in Children) {
+            children.GetComponent<SmallItems_Script>().timerDestroy = true;
+        }
+
+        //Unparent.
+        transform.DetachChildren();
+
+        //Destroy.
+        Destroy(gameObject);
+
+    }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component; used starts false on every Start.
+/// </summary>
+public class Katana_Script : MonoBehaviour {
+	public bool used;
+	void Start(){
+		used = false;
+	}
+}
