@@ -133,7 +133,7 @@ public class TD_ZControl : MonoBehaviour {
 
 					if (distFollow > minDistance) {
 						Bitch.transform.position += Bitch.transform.forward * speed * Time.deltaTime / _time;
-						if (bodyAction_Script.legState == LegState.stands) {
+						if (bodyAction_Script.legState == LegState.idle) {
 							z.gameObject.GetComponent<BodyAction_Script> ().Walk ();
 						} 
 
@@ -143,7 +143,7 @@ public class TD_ZControl : MonoBehaviour {
 						}
 					}
 
-					if (distFollow <= atkDistance && bodyAction_Script.bodyState == BodyState.walk) {
+					if (distFollow <= atkDistance && bodyAction_Script.bodyState == BodyState.idle) {
 						z.gameObject.GetComponent<BodyAction_Script> ().TopDownStrike ();
 					}
 

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Each test starts the example's host at MainMenu with its own save folder.</summary>
+public abstract class GameTest : IDisposable {
+	protected Host host;
+	protected readonly string dataPath = Path.Combine (Path.GetTempPath (), "zombie-test-" + Guid.NewGuid ().ToString ("N"));
+
+	protected GameTest () {
+		UnityPurchasing.PayForTests = false;
+		Restart ();
+	}
+
+	/// <summary>A new start of the game, on the same save folder.</summary>
+	protected void Restart () {
+		host = new Host ("MainMenu", dataPath);
+		Run ("frames 1");
+	}
+
+	public void Dispose () {
+		UnityPurchasing.PayForTests = false;
+		Directory.Delete (dataPath, true);
+	}
+
+	protected string Run (params string[] lines) { return string.Concat (lines.Select (host.Run)); }
+
+	protected static GameObject Obj (string name) { return GameObject.Find (name); }
+
+	protected static T Get<T> (string name) { return GameObject.Find (name).GetComponent<T> (); }
+
+	protected static string TextOf (string name) { return Get<Text> (name).text; }
+
+	protected static GameObject Player { get { return GameObject.FindWithTag ("Player"); } }
+
+	protected static Player_WeapControl_Script Weapons { get { return Player.GetComponent<Player_WeapControl_Script> (); } }
+
+	/// <summary>The pixel at the centre of a GUITexture button.</summary>
+	protected static string At (string button, float dx = 0, float dy = 0) {
+		GUITexture t = Get<GUITexture> (button);
+		Vector3 p = t.transform.position;
+		return (p.x * Screen.width + t.pixelInset.x + t.pixelInset.width / 2 + dx) + " " + (p.y * Screen.height + t.pixelInset.y + t.pixelInset.height / 2 + dy);
+	}
+
+	/// <summary>Holds a finger on a button: Began for a frame, then Stationary.</summary>
+	protected string Hold (string button, int frames) {
+		return Run ("touch " + At (button) + " Began", "frames 1", "touch " + At (button) + " Stationary", "frames " + (frames - 1));
+	}
+
+	/// <summary>The store pays only because this test's own call says so.</summary>
+	protected void BuyPack () {
+		UnityPurchasing.PayForTests = true;
+		Run ("load Store", "frames 1", "click StoreManager Purchase_Weapons_And_UnlockLevels");
+		UnityPurchasing.PayForTests = false;
+	}
+
+	protected void EnterLevel () { Run ("load Level1", "frames 2"); }
+}
