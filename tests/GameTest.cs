@@ -61,4 +61,24 @@ public abstract class GameTest : IDisposable {
 	}
 
 	protected void EnterLevel () { Run ("load Level1", "frames 2"); }
+
+	/// <summary>Test setup only: puts the player on a spot, facing +z, and lets the contacts happen.</summary>
+	protected void Place (float x, float z, int frames = 2) {
+		Player.transform.position = new Vector3 (x, 0, z);
+		Player.transform.rotation = Quaternion.identity;
+		Run ("frames " + frames);
+	}
+
+	/// <summary>Puts a finger on a stick and drags it by (dx, dy) pixels; it stays there until lifted.</summary>
+	protected void Stick (string handle, float dx, float dy) {
+		Run ("touch " + At (handle) + " Began", "frames 1");
+		Run ("touch " + At (handle.Replace ("Handle", "Frame"), dx, dy) + " Moved");
+	}
+
+	protected static bool Active (string name) { return Obj (name) != null; }
+
+	protected void Repurchase () {
+		BuyPack ();
+		EnterLevel ();
+	}
 }
