@@ -157,7 +157,7 @@ public class Z_Type1_Script : MonoBehaviour
 						State = 2;
 					}
 
-					if (Counter < JumpTime)
+					else if (Counter < JumpTime)
 					{
 						Counter++;
 

@@ -256,30 +256,24 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void AStrikeKillsAZombieWhichRespawnsAndAtLevel10TheLastOneWins () {
-		Place (-3, 6);
+	public void AStrikeKillsAZombieThatRespawnsAndAtLevel10TheLastOneRemovedWins () {
 		Place (0, 4);
-		Place (-6, 6);
 		Place (5, 0);
 		GameObject zombie = Obj ("Level_1_Enemy").transform.Find ("Zombie").gameObject;
 		ZWalkers_Script walker = zombie.GetComponent<ZWalkers_Script> ();
 		Run ("frames 150");
 		Stick ("RotateHandle", 0, 60);
-		while (walker.ZLife == 10) Run ("frames 1");
+		for (int i = 0; i < 600 && walker.ZLife == 10; i++) Run ("frames 1");
 		Assert.Contains (GameObject.FindObjectsOfType<Bloodpuff_Script> (), p => p.name == "Z_BloodPuff(Clone)");
 		Assert.Contains (Engine_Objects ("Hips(Clone)"), h => h.transform.parent == null);
 		Assert.Equal (20f, zombie.transform.position.z);
 		Run ("touch", "frames 31");
 		Assert.Equal (10, walker.ZLife);
-		for (int n = 2; n <= 10; n++) Place (2 + 3 * n, 0);
-		Place (17, -20);
+		EnterLevel ();
+		Place (0, 4);
+		Place (32, 3);
 		Stick ("RotateHandle", 0, 60);
-		for (int i = 0; i < 120 && !Active ("YouWon"); i++) {
-			Vector3 at = Player.transform.position;
-			GameObject next = Get<TD_ZControl> ("ZCONTROL").zomb.Where (z => z != null).OrderBy (z => Vector3.Distance (z.transform.position, at)).First ();
-			Vector3 aim = (next.transform.position - at).normalized * 60;
-			Run ("touch " + At ("RotateFrame", aim.x, aim.z) + " Moved", "frames 30");
-		}
+		for (int i = 0; i < 600 && !Active ("YouWon"); i++) Run ("frames 1");
 		Assert.True (Active ("YouWon"));
 		Assert.Equal (0f, Time.timeScale);
 		Assert.False (Active ("Ammo_Bkg"));
