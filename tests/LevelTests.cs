@@ -297,6 +297,9 @@ public class LevelTests : GameTest {
 		Assert.Equal (0f, Time.timeScale);
 		Assert.False (Active ("PlayerStatus"));
 		Assert.True (Get<Audio_Script> ("AudioManager").YouLostSound.isPlaying);
+		Run ("key Escape", "frames 2");
+		Assert.False (Get<TD_LevelManager> ("LevelManager").pauseMenu.activeSelf);
+		Assert.Equal (0f, Time.timeScale);
 		Assert.Contains ("scene Level1 loaded", Run ("click LevelManager RestartScene", "frames 2"));
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal ("10", TextOf ("Health_Text"));
