@@ -24,9 +24,11 @@ public abstract class GameTest : IDisposable {
 		Run ("frames 1");
 	}
 
+	/// <summary>No script of the game may throw while a test plays it.</summary>
 	public void Dispose () {
 		UnityPurchasing.PayForTests = false;
 		Directory.Delete (dataPath, true);
+		Assert.Empty (Engine.errors);
 	}
 
 	protected string Run (params string[] lines) { return string.Concat (lines.Select (host.Run)); }

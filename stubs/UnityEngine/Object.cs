@@ -75,8 +75,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		bool active = true;
 
-		public GameObject () : this ("New Game Object") { }
-
 		public GameObject (string name) {
 			this.name = name;
 			var t = new Transform ();
@@ -179,7 +177,6 @@ namespace UnityEngine {
 			public string method;
 			public float due;
 			public float rate;
-			public bool repeat;
 		}
 
 		internal override void OnCloned () {
@@ -190,12 +187,8 @@ namespace UnityEngine {
 
 		public static void print (object message) { Console.WriteLine (message); }
 
-		public void Invoke (string methodName, float time) {
-			invokes.Add (new Invocation { method = methodName, due = Time.time + time });
-		}
-
 		public void InvokeRepeating (string methodName, float time, float repeatRate) {
-			invokes.Add (new Invocation { method = methodName, due = Time.time + time, rate = repeatRate, repeat = true });
+			invokes.Add (new Invocation { method = methodName, due = Time.time + time, rate = repeatRate });
 		}
 
 		public void CancelInvoke () { invokes.Clear (); }
