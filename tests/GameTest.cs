@@ -51,8 +51,11 @@ public abstract class GameTest : IDisposable {
 	}
 
 	/// <summary>Holds a finger on a button: Began for a frame, then Stationary.</summary>
-	protected string Hold (string button, int frames) {
-		return Run ("touch " + At (button) + " Began", "frames 1", "touch " + At (button) + " Stationary", "frames " + (frames - 1));
+	protected string Hold (string button, int frames) { return HoldAt (At (button), frames); }
+
+	/// <summary>Holds a finger on a pixel ("X Y"): Began for a frame, then Stationary.</summary>
+	protected string HoldAt (string at, int frames) {
+		return Run ("touch " + at + " Began", "frames 1", "touch " + at + " Stationary", "frames " + (frames - 1));
 	}
 
 	/// <summary>The store pays only because this test's own call says so.</summary>

@@ -13,11 +13,6 @@ public class LevelEffectsTests : GameTest {
 		return string.Join (",", playerBools.Where (animator.GetBool));
 	}
 
-	/// <summary>A finger on a stick, held: Began for a frame, then Stationary.</summary>
-	string Push (string at, int frames) {
-		return Run ("touch " + at + " Began", "frames 1", "touch " + at + " Stationary", "frames " + (frames - 1));
-	}
-
 	string Tap (string at) { return Run ("touch " + at + " Ended", "frames 1", "touch", "frames 1"); }
 
 	static float Yaw (Transform t) { return Mathf.DeltaAngle (0, t.eulerAngles.y); }
@@ -60,7 +55,7 @@ public class LevelEffectsTests : GameTest {
 		manager = Get<TD_LevelManager> ("LevelManager");
 		Place (0, 3.5f, 1);
 		Place (32, 3, 1);
-		Push (At ("RotateFrame", 0, 40), 2);
+		HoldAt (At ("RotateFrame", 0, 40), 2);
 		for (int i = 0; i < 600 && manager.YOUWIN == 0; i++) Run ("frames 1");
 		Assert.Equal (1, manager.YOUWIN);
 		Run ("key Escape", "frames 2");
@@ -210,7 +205,7 @@ public class LevelEffectsTests : GameTest {
 	public void PlayerAnimationFollowsWeaponAndSticks () {
 		EnterLevel ();
 		Assert.Equal ("isIdleOnly", PlayerAnimation ());
-		Push (At ("MoveFrame", 0, 40), 10);
+		HoldAt (At ("MoveFrame", 0, 40), 10);
 		Assert.Null (Weapons.holdWeaponType);
 		Assert.Equal ("isWalkingOnly", PlayerAnimation ());
 		Run ("frames 50");
@@ -218,7 +213,7 @@ public class LevelEffectsTests : GameTest {
 		Assert.Equal ("isHoldingGunWalking", PlayerAnimation ());
 		Run ("touch", "frames 1");
 		Assert.Equal ("isHoldingGunIdle", PlayerAnimation ());
-		Push (At ("RotateFrame", 0, 40), 5);
+		HoldAt (At ("RotateFrame", 0, 40), 5);
 		Assert.Equal ("isMeleeHitting", PlayerAnimation ());
 		Run ("touch", "frames 1");
 		Assert.Equal ("isHoldingGunIdle", PlayerAnimation ());
@@ -272,7 +267,7 @@ public class LevelEffectsTests : GameTest {
 		// Turned south by the rotate stick; its first dart goes north, where the player faced.
 		Place (0, -10, 1);
 		string south = At ("RotateFrame", 0, -40);
-		Push (south, 20);
+		HoldAt (south, 20);
 		Run ("touch", "frames 1");
 		Assert.Equal (10, zombie.ZLife);
 		Assert.Equal (hop, z.position.y, 3);
