@@ -266,7 +266,7 @@ public class LevelTests : GameTest {
 		for (int i = 0; i < 600 && walker.ZLife == 10; i++) Run ("frames 1");
 		Assert.Contains (GameObject.FindObjectsOfType<Bloodpuff_Script> (), p => p.name == "Z_BloodPuff(Clone)");
 		Assert.Contains (Engine_Objects ("Hips(Clone)"), h => h.transform.parent == null);
-		Assert.Equal (20f, zombie.transform.position.z);
+		Assert.Contains (Enumerable.Range (1, 20), i => Obj ("Z_Restart" + i).transform.position == zombie.transform.position);
 		Run ("touch", "frames 31");
 		Assert.Equal (10, walker.ZLife);
 		EnterLevel ();
