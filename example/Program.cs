@@ -61,7 +61,7 @@ public class Host {
 			SceneManager.LoadScene (words[1]);
 			break;
 		case "show":
-			if (words.Length > 1) ShowObject (words[1]);
+			if (words.Length > 1) ShowObject (string.Join (" ", words.Skip (1)));
 			else ShowScreen ();
 			break;
 		default:
@@ -116,8 +116,19 @@ public class Host {
 		output.AppendLine (name + ": active, position " + t.position + ", rotation " + t.eulerAngles);
 		Text text = go.GetComponent<Text> ();
 		TextMesh mesh = go.GetComponent<TextMesh> ();
-		if (text != null) output.AppendLine ("  text: " + text.text + (text.enabled ? "" : " (hidden)"));
+		if (text != null) output.AppendLine ("  text: " + text.text + (text.enabled ? "" : " (hidden)") + ", colour " + text.color);
 		if (mesh != null) output.AppendLine ("  text: " + mesh.text);
+		Camera cam = go.GetComponent<Camera> ();
+		if (cam != null) output.AppendLine ("  camera: field of view " + cam.fieldOfView);
+		Light light = go.GetComponent<Light> ();
+		if (light != null) output.AppendLine ("  light: intensity " + light.intensity);
+		ParticleSystem particles = go.GetComponent<ParticleSystem> ();
+		if (particles != null) output.AppendLine ("  particles: " + (particles.isPlaying ? "playing" : "stopped"));
+		Collider[] colliders = go.GetComponents<Collider> ();
+		if (colliders.Length > 0) output.AppendLine ("  colliders: " + string.Join (", ", colliders.Select (c => (c.isTrigger ? "trigger " : "solid ") + (c.enabled ? "on" : "off"))));
+		Renderer[] renderers = go.GetComponentsInChildren<Renderer> ();
+		string hidden = string.Join (", ", renderers.Where (r => !r.enabled).Select (r => r.name));
+		if (renderers.Length > 0) output.AppendLine ("  renderers hidden: " + (hidden == "" ? "none" : hidden));
 		Animator animator = go.GetComponent<Animator> ();
 		if (animator != null) output.AppendLine ("  animator: " + string.Join (", ", animatorBools.Where (animator.GetBool)));
 		var playing = go.GetComponentsInChildren<AudioSource> ().Where (s => s.isPlaying).Select (s => s.name).ToArray ();
