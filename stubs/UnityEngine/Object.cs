@@ -59,7 +59,7 @@ namespace UnityEngine {
 
 		/// <summary>The components of type T on active objects, in creation order.</summary>
 		public static T[] FindObjectsOfType<T> () where T : Object {
-			return Engine.objects.Where (o => !o.destroyed && o.activeInHierarchy).SelectMany (o => o.GetComponents<T> ()).ToArray ();
+			return GameObject.Active ().SelectMany (o => o.GetComponents<T> ()).ToArray ();
 		}
 
 		public static void DontDestroyOnLoad (Object target) {
@@ -123,7 +123,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in GetComponents<MonoBehaviour> ()) Engine.Call (b, methodName);
 		}
 
-		static IEnumerable<GameObject> Active () {
+		internal static IEnumerable<GameObject> Active () {
 			return Engine.objects.Where (o => !o.destroyed && o.activeInHierarchy).ToList ();
 		}
 
