@@ -11,7 +11,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class Host {
-	static readonly string[] animatorBools = { "isIdleOnly", "isWalkingOnly", "isHoldingGunIdle", "isHoldingGunWalking", "isMeleeHitting", "isThrowing", "OpenScroll" };
+	public static readonly string[] animatorBools = { "isIdleOnly", "isWalkingOnly", "isHoldingGunIdle", "isHoldingGunWalking", "isMeleeHitting", "isThrowing", "OpenScroll" };
 	static Host current;
 	readonly StringBuilder output = new StringBuilder ();
 	int swingFrames;

@@ -33,6 +33,11 @@ public abstract class GameTest : IDisposable {
 
 	protected string Run (params string[] lines) { return string.Concat (lines.Select (host.Run)); }
 
+	/// <summary>Runs one frame at a time until the condition holds, at most that many frames.</summary>
+	protected void RunUntil (Func<bool> done, int frames) {
+		for (int i = 0; i < frames && !done (); i++) Run ("frames 1");
+	}
+
 	protected static GameObject Obj (string name) { return GameObject.Find (name); }
 
 	protected static T Get<T> (string name) { return GameObject.Find (name).GetComponent<T> (); }

@@ -5,12 +5,10 @@ using Xunit;
 
 /// <summary>Jobs 14 to 25: Level1's pause, ad, camera, scenery and small effects.</summary>
 public class LevelEffectsTests : GameTest {
-	static readonly string[] playerBools = { "isIdleOnly", "isWalkingOnly", "isHoldingGunIdle", "isHoldingGunWalking", "isMeleeHitting", "isThrowing" };
-
 	/// <summary>The one player Animator bool that is true, or a list of them if that is not exactly one.</summary>
 	static string PlayerAnimation () {
 		Animator animator = Player.GetComponent<Animator> ();
-		return string.Join (",", playerBools.Where (animator.GetBool));
+		return string.Join (",", Host.animatorBools.Where (animator.GetBool));
 	}
 
 	string Tap (string at) { return Run ("touch " + at + " Ended", "frames 1", "touch", "frames 1"); }
@@ -56,7 +54,7 @@ public class LevelEffectsTests : GameTest {
 		Place (0, 3.5f, 1);
 		Place (32, 3, 1);
 		HoldAt (At ("RotateFrame", 0, 40), 2);
-		for (int i = 0; i < 600 && manager.YOUWIN == 0; i++) Run ("frames 1");
+		RunUntil (() => manager.YOUWIN != 0, 600);
 		Assert.Equal (1, manager.YOUWIN);
 		Run ("key Escape", "frames 2");
 		Assert.False (manager.pauseMenu.activeSelf);

@@ -239,7 +239,7 @@ public class LevelTests : GameTest {
 		Assert.Equal (LegState.walk, body.legState);
 		Assert.False (leg.localRotation == rest);
 		Assert.True (zombie.transform.position.z < 8f);
-		for (int i = 0; i < 600 && body.bodyState == BodyState.idle; i++) Run ("frames 1");
+		RunUntil (() => body.bodyState != BodyState.idle, 600);
 		Assert.InRange (Vector3.Distance (zombie.transform.position, Player.transform.position), 4.95f, 5f);
 		while (TextOf ("Health_Text") == "10") Run ("frames 1");
 		Assert.Equal ("9", TextOf ("Health_Text"));
@@ -263,7 +263,7 @@ public class LevelTests : GameTest {
 		ZWalkers_Script walker = zombie.GetComponent<ZWalkers_Script> ();
 		Run ("frames 150");
 		Stick ("RotateHandle", 0, 60);
-		for (int i = 0; i < 600 && walker.ZLife == 10; i++) Run ("frames 1");
+		RunUntil (() => walker.ZLife != 10, 600);
 		Assert.Contains (GameObject.FindObjectsOfType<Bloodpuff_Script> (), p => p.name == "Z_BloodPuff(Clone)");
 		Assert.Contains (Engine_Objects ("Hips(Clone)"), h => h.transform.parent == null);
 		Assert.Contains (Enumerable.Range (1, 20), i => Obj ("Z_Restart" + i).transform.position == zombie.transform.position);
@@ -273,7 +273,7 @@ public class LevelTests : GameTest {
 		Place (0, 4);
 		Place (32, 3);
 		Stick ("RotateHandle", 0, 60);
-		for (int i = 0; i < 600 && !Active ("YouWon"); i++) Run ("frames 1");
+		RunUntil (() => Active ("YouWon"), 600);
 		Assert.True (Active ("YouWon"));
 		Assert.Equal (0f, Time.timeScale);
 		Assert.False (Active ("Ammo_Bkg"));

@@ -25,13 +25,13 @@ public class RuleTests : GameTest {
 		Place (5, 0);
 		ZWalkers_Script walker = Obj ("Level_1_Enemy").GetComponentsInChildren<ZWalkers_Script> ().Single ();
 		Stick ("RotateHandle", 0, 60);
-		for (int i = 0; i < 60 && walker.ZLife == 10; i++) Run ("frames 1");
+		RunUntil (() => walker.ZLife != 10, 60);
 		Assert.Equal (5, walker.ZLife);
 		Run ("touch", "frames 1");
 		Place (0, 4);
 		Place (5, 0, 60);
 		Stick ("RotateHandle", 0, 60);
-		for (int i = 0; i < 600 && walker.ZLife == 5; i++) Run ("frames 1");
+		RunUntil (() => walker.ZLife != 5, 600);
 		Assert.True (walker.ZLife <= 0);
 	}
 
@@ -42,7 +42,7 @@ public class RuleTests : GameTest {
 		Place (0, -10);
 		Z_Type1_Script type1 = Get<Z_Type1_Script> ("Z_Type1");
 		Stick ("RotateHandle", 0, -60);
-		for (int i = 0; i < 60 && type1.ZLife == 10; i++) Run ("frames 1");
+		RunUntil (() => type1.ZLife != 10, 60);
 		Assert.Equal (5, type1.ZLife);
 	}
 }
