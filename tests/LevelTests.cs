@@ -240,7 +240,8 @@ public class LevelTests : GameTest {
 		Assert.False (leg.localRotation == rest);
 		Assert.True (zombie.transform.position.z < 8f);
 		RunUntil (() => body.bodyState != BodyState.idle, 600);
-		Assert.InRange (Vector3.Distance (zombie.transform.position, Player.transform.position), 4.95f, 5f);
+		float step = zombie.GetComponent<ZWalkers_Script> ().runSpeed / 60;
+		Assert.InRange (Vector3.Distance (zombie.transform.position, Player.transform.position), 5f - 3 * step, 5f);
 		while (TextOf ("Health_Text") == "10") Run ("frames 1");
 		Assert.Equal ("9", TextOf ("Health_Text"));
 		Assert.True (Get<Image> ("Status_Red").enabled);
