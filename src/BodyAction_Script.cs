@@ -80,9 +80,11 @@ public class BodyAction_Script : MonoBehaviour
 
 	public void SwordClash()
 	{
-		// Unlike TopDownStrike there is no idle check, so calling this mid-swing starts extra
-		// repeating invokes of the same methods and the limb moves faster until they are
-		// cancelled.
+		// Unlike TopDownStrike there is no idle check: called mid-swing, the swing starts again from
+		// its back phase, so a forward phase still running is cancelled first.
+		CancelInvoke ("Body_Front");
+		CancelInvoke ("LeftShoulder_Front");
+		CancelInvoke ("RightShoulder_Front");
 		bodyState = BodyState.attack;
 		InvokeRepeating ("Body_Back", 0, .01f);
 		InvokeRepeating ("LeftShoulder_Back", 0, .01f);

@@ -26,12 +26,13 @@ public class CoinItem_Script : MonoBehaviour {
         yield return new WaitForSeconds(10f);
 
         //Search every child.
-        GameObject[] Children = GameObject.FindGameObjectsWithTag("DestructCoins");
-        // Flags every "DestructCoins" object in the scene, not only this one's children. Each must
-        // carry SmallItems_Script. Detaching first lets the children outlive this object and
-        // vanish on their own timers.
-        foreach (GameObject children in Children) {
-            children.GetComponent<SmallItems_Script>().timerDestroy = true;
+        Transform[] Children = GetComponentsInChildren<Transform>();
+        // Flags this drop's "DestructCoins" children only. Each must carry SmallItems_Script.
+        // Detaching first lets the children outlive this object and vanish on their own timers.
+        foreach (Transform children in Children) {
+            if (children.tag == "DestructCoins") {
+                children.GetComponent<SmallItems_Script>().timerDestroy = true;
+            }
         }
 
         //Unparent.

@@ -57,19 +57,17 @@ public class DoorControl_Script : MonoBehaviour {
 	}//END OF UPDATE
 
 	void OpenDoorFront () {
-		// Local rotation is read but world rotation is written, which only agrees when the parent
-		// is unrotated.
-		transform.rotation = Quaternion.RotateTowards (transform.localRotation, 
+		transform.localRotation = Quaternion.RotateTowards (transform.localRotation, 
 			                                       frontRotateLimit, 2.0f);
 	}//END OF OPENDOORFRONT
 
 	void OpenDoorBack () {
-		transform.rotation = Quaternion.RotateTowards (transform.localRotation, 
+		transform.localRotation = Quaternion.RotateTowards (transform.localRotation, 
 			backRotateLimit, 2.0f);
 	}//END OF OPENDOORBACK
 
 	void ResetDoor () {
-		transform.rotation = Quaternion.RotateTowards (transform.localRotation, 
+		transform.localRotation = Quaternion.RotateTowards (transform.localRotation, 
 			                                  doorAngle, rotateSpeed);
 	}//END OF OFRESETDOOR
 

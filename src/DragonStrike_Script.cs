@@ -14,9 +14,10 @@ public class DragonStrike_Script : MonoBehaviour {
 	}
 	
 	public void EnableEmission(){
-		// Fetches the particle system again because this can be called before Start has run on a
-		// fresh clone.
+		// Fetches the particle system and its emission again because this can be called before
+		// Start has run on a fresh clone.
 		f_Part = transform.FindChild("FirePart").gameObject.transform.GetComponent<ParticleSystem>();
+		ps_Emit = f_Part.emission;
 		ps_Emit.enabled = true;
 		f_Part.Play();
 	}

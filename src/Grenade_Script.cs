@@ -46,7 +46,7 @@ public class Grenade_Script : MonoBehaviour {
 			if(player_WeapControl_Script.GrenadeAmount > 0){
 				if(player.GetComponent<HoldAreaPosition_Script>().releaseHold){
 					player_WeapControl_Script.GrenadeAmount--;
-					audio_Script.Play_MeleeSwingSound();
+					if(audio_Script != null) audio_Script.Play_MeleeSwingSound();
 					// Spawns 2 units ahead so the clone does not start inside the player.
 					GameObject clonedGrenade = Instantiate(gameObject, transform.position + transform.forward*2, transform.rotation) as GameObject;
 					// Copies the template's scale captured in Start so the clone keeps its
@@ -92,7 +92,7 @@ public class Grenade_Script : MonoBehaviour {
 		GameObject explo_RadiusA = Instantiate(OriginalExplosion, transform.position, transform.rotation) as GameObject;
 		explo_RadiusA.name = "Explo_RadiusA";
 		explo_RadiusA.GetComponent<Explo_RadA_Script>().DestroyThis();
-		audio_Script.Play_ExplosionSound();
+		if(audio_Script != null) audio_Script.Play_ExplosionSound();
 		Destroy(gameObject);
 	}
 }

@@ -43,8 +43,7 @@ public class HandGun_Script : MonoBehaviour {
 		if(player_WeapControl_Script.holdWeaponType == gameObject){
 			//Laser
 			if (Physics.Raycast(lazerRay, out hit, 5000f)){
-				// Unlike the double-barrel version, this rotates from world forward, not from the
-				// dot's current forward.
+				// Rotates from world forward, not from the dot's current forward.
 				Quaternion rotationToNormal = Quaternion.FromToRotation(Vector3.forward, -hit.normal);
 				if(!lazerPoint_Hgun.gameObject.activeSelf){
 					lazerPoint_Hgun.gameObject.SetActive(true);
@@ -68,9 +67,8 @@ public class HandGun_Script : MonoBehaviour {
 			Destroy(clonedBulletDecal, 0.3f);
 
 			player_WeapControl_Script.HandAmmo--;
-			// audio_Script is null when no AudioManager was found in Start, and this call then
-			// throws.
-			audio_Script.Play_BlowWeapSound();
+			// audio_Script is null when no AudioManager was found in Start; then no sound plays.
+			if(audio_Script != null) audio_Script.Play_BlowWeapSound();
 			StartCoroutine(StartHandgunWait());
 			StartCoroutine(MuzzleFlashDisable());
 			player_WeapControl_Script.ShowAmount();

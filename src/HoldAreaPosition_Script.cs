@@ -165,9 +165,8 @@ public class HoldAreaPosition_Script : MonoBehaviour
 				
 				player_WeapControl_Script.DragonSwordLife = (player_WeapControl_Script.DragonSwordLife) - 1;
 
-				// audio_Script is null when no AudioManager exists, so this call needs one in the
-				// scene.
-				audio_Script.Play_MeleeSwingSound();
+				// audio_Script is null when no AudioManager exists; then no sound plays.
+				if (audio_Script != null) audio_Script.Play_MeleeSwingSound();
 			}
 			else
 			{
@@ -198,7 +197,7 @@ public class HoldAreaPosition_Script : MonoBehaviour
 				
 				player_WeapControl_Script.SwordLife = (player_WeapControl_Script.SwordLife) - 1;
 
-				audio_Script.Play_MeleeSwingSound();
+				if (audio_Script != null) audio_Script.Play_MeleeSwingSound();
 			}
 			else
 			{
@@ -231,7 +230,7 @@ public class HoldAreaPosition_Script : MonoBehaviour
 				
 				player_WeapControl_Script.KatanaLife = (player_WeapControl_Script.KatanaLife) - 1;
 
-				audio_Script.Play_MeleeSwingSound();
+				if (audio_Script != null) audio_Script.Play_MeleeSwingSound();
 			}
 			else
 			{
@@ -264,7 +263,7 @@ public class HoldAreaPosition_Script : MonoBehaviour
 				
 				player_WeapControl_Script.MetalBarLife = (player_WeapControl_Script.MetalBarLife) - 1;
 
-				audio_Script.Play_MeleeSwingSound();
+				if (audio_Script != null) audio_Script.Play_MeleeSwingSound();
 			}
 			else
 			{

@@ -58,17 +58,17 @@ public class MainMenuCameraControl : MonoBehaviour
                     Quaternion q = Quaternion.Euler(cameraMain.transform.eulerAngles.x, cameraMain.transform.eulerAngles.y - cameraRotateSpeed
                             * Time.deltaTime, cameraMain.transform.eulerAngles.z);
                     //Start touch
-                    if (Input.GetTouch(0).phase == TouchPhase.Began)
+                    if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
                         cameraMain.transform.rotation = q;
                     }
                     //Middle touch
-                    if (Input.GetTouch(0).phase == TouchPhase.Stationary)
+                    if (Input.GetTouch(i).phase == TouchPhase.Stationary)
                     {
                         cameraMain.transform.rotation = q;
                     }
                     //if the touch is in ending phase of touch
-                    if (Input.GetTouch(0).phase == TouchPhase.Ended)
+                    if (Input.GetTouch(i).phase == TouchPhase.Ended)
                     {
                         cameraMain.transform.rotation = q;
                     }
@@ -79,17 +79,17 @@ public class MainMenuCameraControl : MonoBehaviour
                     Quaternion q2 = Quaternion.Euler(cameraMain.transform.eulerAngles.x, cameraMain.transform.eulerAngles.y + cameraRotateSpeed 
                             * Time.deltaTime, cameraMain.transform.eulerAngles.z);
                     //Start touch
-                    if (Input.GetTouch(0).phase == TouchPhase.Began)
+                    if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
                         cameraMain.transform.rotation = q2;
                     }
                     //Middle touch
-                    if (Input.GetTouch(0).phase == TouchPhase.Stationary)
+                    if (Input.GetTouch(i).phase == TouchPhase.Stationary)
                     {
                         cameraMain.transform.rotation = q2;
                     }
                     //if the touch is in ending phase of touch
-                    if (Input.GetTouch(0).phase == TouchPhase.Ended)
+                    if (Input.GetTouch(i).phase == TouchPhase.Ended)
                     {
                         cameraMain.transform.rotation = q2;
                     }
@@ -102,16 +102,16 @@ public class MainMenuCameraControl : MonoBehaviour
                       
 
                     //Start touch
-                    if (Input.GetTouch(0).phase == TouchPhase.Began)
+                    if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
                         mustDoTouch = true;//True means the code are going to executed when this gets triggered
                     }
                     //Middle touch
-                    if (Input.GetTouch(0).phase == TouchPhase.Stationary)
+                    if (Input.GetTouch(i).phase == TouchPhase.Stationary)
                     {
                         mustDoTouch = true;//True means the code are going to executed when this gets triggered
                     }
-                    if (Input.GetTouch(0).phase == TouchPhase.Ended)
+                    if (Input.GetTouch(i).phase == TouchPhase.Ended)
                     {
                         mustDoTouch = true;//True means the code are going to executed when this gets triggered
                     }
@@ -130,16 +130,16 @@ public class MainMenuCameraControl : MonoBehaviour
                        
 
                          //Start touch
-                         if (Input.GetTouch(0).phase == TouchPhase.Began)
+                         if (Input.GetTouch(i).phase == TouchPhase.Began)
                          {
                              mustDoTouch = true;//True means the code are going to executed when this gets triggered
                          }
                          //Middle touch
-                         if (Input.GetTouch(0).phase == TouchPhase.Stationary)
+                         if (Input.GetTouch(i).phase == TouchPhase.Stationary)
                          {
                              mustDoTouch = true;//True means the code are going to executed when this gets triggered
                          }
-                         if (Input.GetTouch(0).phase == TouchPhase.Ended)
+                         if (Input.GetTouch(i).phase == TouchPhase.Ended)
                          {
                              mustDoTouch = true;//True means the code are going to executed when this gets triggered
                          }

@@ -28,7 +28,7 @@ public class Particles_OnOff : MonoBehaviour{
     void DisableEmission()
     {
         part = GetComponent<ParticleSystem>();
-        ps_Emit.enabled = true;
+        ps_Emit.enabled = false;
         part.Stop();
     }//END OF DISABLE EMISSION MENTHOD*********************
 

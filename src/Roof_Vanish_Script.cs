@@ -57,7 +57,7 @@ public class Roof_Vanish_Script : MonoBehaviour {
 
     /// <summary>
     /// Repeats the Enter logic so a camera-state change while inside takes effect. State 1 shows
-    /// the roof again but leaves the solid box off.
+    /// the roof again but leaves the solid box off until the player leaves.
     /// </summary>
     void OnTriggerStay(Collider other) {
 
@@ -132,9 +132,9 @@ public class Roof_Vanish_Script : MonoBehaviour {
 
                 }
 
-                withoutTrigger.enabled = true;
-
             }
+
+            withoutTrigger.enabled = true;
 
         }
 

@@ -52,9 +52,9 @@ public class ShotgunDB_Script : MonoBehaviour {
 			// Each barrel's dot is updated on its own; when a ray hits nothing within 5000 units
 			// the dot stays where it last was.
 			if (Physics.Raycast(lazerRayA, out hitA, 5000f)){
-				// Turns the dot's current forward onto the inward surface normal so the dot lies
-				// flat against what was hit.
-				Quaternion rotationToNormalA = Quaternion.FromToRotation(lazerPoint_ShotgunA.forward, -hitA.normal);
+				// Turns world forward onto the inward surface normal so the dot lies flat against
+				// what was hit.
+				Quaternion rotationToNormalA = Quaternion.FromToRotation(Vector3.forward, -hitA.normal);
 
 				if(!lazerPoint_ShotgunA.gameObject.activeSelf){
 					lazerPoint_ShotgunA.gameObject.SetActive(true);
@@ -63,7 +63,7 @@ public class ShotgunDB_Script : MonoBehaviour {
 				lazerPoint_ShotgunA.transform.rotation= rotationToNormalA;
 			}
 			if(Physics.Raycast(lazerRayB, out hitB, 5000f)){
-				Quaternion rotationToNormalB = Quaternion.FromToRotation(lazerPoint_ShotgunB.forward, -hitB.normal);
+				Quaternion rotationToNormalB = Quaternion.FromToRotation(Vector3.forward, -hitB.normal);
 
 				if(!lazerPoint_ShotgunB.gameObject.activeSelf){
 					lazerPoint_ShotgunB.gameObject.SetActive(true);

@@ -67,9 +67,8 @@ public class TD_Info : MonoBehaviour {
 
 	void ShowGame_Introduction () {
 		gameEndMask.GetComponent<Image> ().CrossFadeAlpha (0.0f, 1.0f, false);
-		StartCoroutine (DeactivateGameEndMask ());
-		// This ResetAllInfo also ends the mask coroutine, but the mask fade itself was already
-		// started.
+		// Run by the level manager, so a message's StopAllCoroutines here does not keep the mask.
+		tD_LevelManager.StartCoroutine (DeactivateGameEndMask ());
 		StartCoroutine (ResetAllInfo ());
 	}
 
@@ -283,8 +282,7 @@ public class TD_Info : MonoBehaviour {
 	IEnumerator ResetAllInfo () {
 		yield return new WaitForSeconds (5.0f);
 		InfoBar_Deactivate ();
-		// Also stops any other coroutine on this component, such as a pending
-		// DeactivateGameEndMask.
+		// Also stops any other coroutine on this component.
 		StopAllCoroutines ();
 		infoText.text = string.Empty;
 	}// resetAllInfo

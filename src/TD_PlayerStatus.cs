@@ -30,7 +30,7 @@ public class TD_PlayerStatus : MonoBehaviour {
 
 	/// <summary>
 	/// Scene lookups here assume the named objects exist; only AudioManager and GameGod are allowed
-	/// to be absent, and later calls still use their scripts without a null check.
+	/// to be absent: without AudioManager no sound is played, and GameGod is still used unchecked.
 	/// </summary>
 	void Start () {
 
@@ -95,7 +95,7 @@ public class TD_PlayerStatus : MonoBehaviour {
 
 			redBlue_Script.Show_StatusBlue ();
 
-			audio_Script.HarpSound_Play ();
+			if (audio_Script != null) audio_Script.HarpSound_Play ();
 			// The pickup is dropped from the proximity list before it is destroyed so the list
 			// never holds a destroyed object.
 			objectsControl_Script.distanceSmall.Remove (other.gameObject);
@@ -281,7 +281,7 @@ public class TD_PlayerStatus : MonoBehaviour {
 		//-------------LEVEL UP---------------<<
 
 		if (other.name == "Level1" || other.name == "Level2" || other.name == "Level3" || other.name == "Level4" || other.name == "Level5" || other.name == "Level6" || other.name == "Level7" || other.name == "Level8" || other.name == "Level9" || other.name == "Level10") {
-			audio_Script.Play_GetHim ();
+			if (audio_Script != null) audio_Script.Play_GetHim ();
 			tD_LevelManager.ShowLevel (other.name);
 			GameObject.Find ("ZCONTROL").GetComponent <TD_ZControl>().ActivateEnemy();
 			Destroy (other.gameObject);
@@ -298,7 +298,7 @@ public class TD_PlayerStatus : MonoBehaviour {
 	}//END OF TRIGGEREXIT
 
 	private void RepairWeapons (GameObject _oth) {
-		audio_Script.HarpSound_Play ();
+		if (audio_Script != null) audio_Script.HarpSound_Play ();
 		objectsControl_Script.distanceSmall.Remove (_oth.gameObject);
 		DestroyHollowCylinder (_oth.gameObject);
 
@@ -319,7 +319,7 @@ public class TD_PlayerStatus : MonoBehaviour {
 	/// follows the player.
 	/// </summary>
 	public void SetUpWeapons (GameObject other) {
-		audio_Script.HarpSound_Play ();
+		if (audio_Script != null) audio_Script.HarpSound_Play ();
 		GetComponent<Player_WeapControl_Script>().HoldingWeapons.Add (other.gameObject);
 		other.transform.position = GameObject.Find ("HoldArea").transform.position;
 		other.transform.rotation = GameObject.Find ("HoldArea").transform.rotation;
@@ -354,9 +354,11 @@ public class TD_PlayerStatus : MonoBehaviour {
 	void StartPlayerDamageDeduction(Collider oth_) {
 		if (oth_.gameObject.name == "EnemHit" && !playerIsHit) {
 			playerIsHit = true;
-			audio_Script.PlayerHurt ();
+			if (audio_Script != null) audio_Script.PlayerHurt ();
 			CollidedTypeOneHit ();
-			StartCoroutine (AlarmType01 ());
+			// A timer from an earlier hit would end this one's three seconds early.
+			StopCoroutine ("AlarmType01");
+			StartCoroutine ("AlarmType01");
 		}
 	}//END OF STARTPLAYERDAMAGEDEDUCTION
 
@@ -372,9 +374,8 @@ public class TD_PlayerStatus : MonoBehaviour {
 	}//END OF COLLIDEDTYPEONEHIT
 
 	void Create_RedSkull () {
-		// Mixes raw quaternion components into Euler angles, so the skull's rotation is not the
-		// player's actual heading.
-		Quaternion Angle = Quaternion.Euler (transform.rotation.x, redSkull.transform.rotation.y, transform.rotation.z);
+		// The player's pitch and roll with the skull's own heading.
+		Quaternion Angle = Quaternion.Euler (transform.eulerAngles.x, redSkull.transform.eulerAngles.y, transform.eulerAngles.z);
 		GameObject newSkull = Instantiate (redSkull, 
 			                      redSkullArea.transform.position, Angle) as GameObject;
 		// The skull pops up at twice its template size and is removed after half a second.
@@ -386,7 +387,7 @@ public class TD_PlayerStatus : MonoBehaviour {
 
 	void Have_Zero_Life(int playerLife) {
 		if (playerLife <= 0) {
-			audio_Script.Play_YouLostSound ();
+			if (audio_Script != null) audio_Script.Play_YouLostSound ();
 			tD_LevelManager.YouLost ();
 		}
 

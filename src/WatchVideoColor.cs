@@ -31,7 +31,7 @@ public class WatchVideoColor : MonoBehaviour
     //Method to set the original color of the text
     void OriginalColor()
     {
-        gameObject.GetComponent<Text>().color = new Color(0, 225, 225);
+        gameObject.GetComponent<Text>().color = new Color(0, 225f / 255, 225f / 255);
         state = 1;
     }//END OF ORIGINAL COLOR METHOD
 

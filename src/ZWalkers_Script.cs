@@ -506,13 +506,16 @@ public class ZWalkers_Script : MonoBehaviour
 
 		// Life is restored only after the 0.5 s wait; until then, life of 0 or below makes hits be
 		// ignored.
-		ZLife = 10; 
+		if(gameObject.name != "Leader")
+		{ZLife = 10;}
+		else
+		{ZLife = 500;}
 
 		rigid.isKinematic = false;
 		rigid.useGravity = true;
 		GetComponent<Collider>().isTrigger = false;
 
-        State = 0;
+        State = 1;
 		StartCoroutine (MakeSpeedAfterWhile ());
 	}
 

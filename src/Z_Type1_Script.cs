@@ -29,6 +29,7 @@ public class Z_Type1_Script : MonoBehaviour
 	Transform targetArrow;
 
 	Rigidbody rigid;
+	RigidbodyConstraints startConstraints;
 	
 //---------------------------------------
 	
@@ -89,6 +90,7 @@ public class Z_Type1_Script : MonoBehaviour
 		targetArrow = this.gameObject.transform.FindChild("ZTargeted/Targ_Arrow");
  
 		rigid = this.gameObject.GetComponent<Rigidbody>();
+		startConstraints = rigid.constraints;
 		
 //--------------------------------------
 	
@@ -147,6 +149,9 @@ public class Z_Type1_Script : MonoBehaviour
 		{
 			if (!tD_levelManager.GAMEPAUSED)
 			{
+				// Back from a pause, the hop goes on and FixedUpdate turns gravity back on.
+				if (State == 100) State = 1;
+
 				if (State == 1)
 				{
 					// Counter is a whole-number float, so exact equality holds after JumpTime
@@ -168,8 +173,7 @@ public class Z_Type1_Script : MonoBehaviour
 			}
 			else
 			{
-				// While paused, gravity is cut and state 100 stops the hop; FixedUpdate turns
-				// gravity back on only once state returns to 1.
+				// While paused, gravity is cut and state 100 stops the hop until the game resumes.
 				rigid.useGravity = false;
 
 				State = 100;
@@ -295,7 +299,7 @@ public class Z_Type1_Script : MonoBehaviour
 
 				ZLife = ZLife - 5;
 
-				// Dropping constraints lets the knockback tumble the body.
+				// Dropping constraints lets the knockback tumble the body until SetItToReadySoon.
 				rigid.constraints = RigidbodyConstraints.None;
 
 				StartCoroutine(SetItToReadySoon());
@@ -632,6 +636,7 @@ public class Z_Type1_Script : MonoBehaviour
 		
 		rigid.isKinematic = false;
 		rigid.useGravity = true;
+		rigid.constraints = startConstraints;
 		GetComponent<Collider>().isTrigger = false;
 		
 		Z_Ready = true;

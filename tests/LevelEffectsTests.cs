@@ -126,6 +126,12 @@ public class LevelEffectsTests : GameTest {
 		Place (-21, -2);
 		Assert.Equal (3, renderers.Count (r => r.enabled));
 		Assert.True (solid.enabled);
+		// Zoomed in while inside: the roof shows again; leaving makes its box solid again.
+		Place (-21, -8);
+		Tap (zoomIn);
+		Assert.Equal (3, renderers.Count (r => r.enabled));
+		Place (-21, -2);
+		Assert.True (solid.enabled);
 	}
 
 	[Fact]
@@ -344,6 +350,10 @@ public class LevelEffectsTests : GameTest {
 			body = Object.FindObjectsOfType<BodyAction_Script> ().FirstOrDefault ();
 		}
 		Assert.Equal (BodyState.attack, body.bodyState);
+		// The clash comes while the swing is on its way forward again, past its back limit.
+		Transform pivot = body.transform.Find ("MainPivot/Hips/Body");
+		RunUntil (() => pivot.localRotation.x < -0.29f, 60);
+		Run ("frames 3");
 		GameObject template = Obj ("WoodBatStrike");
 		Transform enemHit = body.transform.Find ("MainPivot/Hips/Body/LeftShoulder/EnemHit");
 		var clash = (GameObject)Object.Instantiate (template, enemHit.position, Quaternion.identity);
@@ -353,8 +363,11 @@ public class LevelEffectsTests : GameTest {
 		Run ("frames 2");
 		Gone (clash);
 		Alive (flying);
+		Assert.Equal (BodyState.attack, body.bodyState);
 		Assert.InRange (flying.transform.position.z, -29.9f, -29.6f);
 		Run ("frames 5");
 		Gone (flying);
+		RunUntil (() => body.bodyState == BodyState.idle, 120);
+		Assert.Equal (BodyState.idle, body.bodyState);
 	}
 }

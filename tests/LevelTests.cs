@@ -17,6 +17,8 @@ public class LevelTests : GameTest {
 		for (int n = 1; n <= 10; n++) Assert.False (Active ("Level_" + n + "_Enemy"));
 		Assert.True (Get<Audio_Script> ("AudioManager").WarDrums.isPlaying);
 		Assert.All (new[] { "MoveFrame", "MoveHandle", "RotateFrame", "RotateHandle", "ChangeWeapons", "ZoomIn", "ZoomOut" }, b => Assert.True (Active (b)));
+		// A message within the first 3 s (GET A WEAPON) does not keep the mask on screen.
+		Place (-6, 6);
 		Run ("frames 180");
 		Assert.False (Active ("GameEndMask"));
 	}
@@ -128,7 +130,14 @@ public class LevelTests : GameTest {
 		Assert.Equal ("Katana 99", TextOf ("Ammo_Text"));
 		Repurchase ();
 		Place (-15, 6);
-		Hold ("RotateHandle", 30 * 21 + 5);
+		// The dragon strike's fire is off until a thrown clone turns its own on.
+		ParticleSystem.EmissionModule fire = Obj ("DragonStrike").transform.Find ("FirePart").GetComponent<ParticleSystem> ().emission;
+		fire.enabled = false;
+		Hold ("RotateHandle", 31);
+		ParticleSystem clonedFire = Obj ("DragonStrikeClone").transform.Find ("FirePart").GetComponent<ParticleSystem> ();
+		Assert.True (clonedFire.emission.enabled && clonedFire.isPlaying);
+		Assert.False (fire.enabled);
+		Run ("frames " + (30 * 20 + 4));
 		Assert.Equal ("Dragon 0", TextOf ("Ammo_Text"));
 		Assert.Equal ("Sword is Damaged", TextOf ("Info_Text"));
 	}
@@ -270,6 +279,7 @@ public class LevelTests : GameTest {
 		Assert.Contains (Enumerable.Range (1, 20), i => Obj ("Z_Restart" + i).transform.position == zombie.transform.position);
 		Run ("touch", "frames 31");
 		Assert.Equal (10, walker.ZLife);
+		Assert.Equal (1, walker.State);
 		EnterLevel ();
 		Place (0, 4);
 		Place (32, 3);

@@ -42,7 +42,7 @@ public class MenuTests : GameTest {
 	[Fact]
 	public void MenuDecorationsShakeSwitchColourAndHide () {
 		Text video = Get<Text> ("WatchVideoColor");
-		Assert.True (video.color == new Color (0, 225, 225));
+		Assert.True (video.color == new Color (0, 225f / 255, 225f / 255));
 		Assert.False (Get<Image> ("Image_Blink").enabled);
 		Run ("frames 31");
 		Assert.True (video.color == Color.white);
