@@ -64,7 +64,7 @@ public class Mines_Script : MonoBehaviour {
 		if(switchedOn == 1){
 			// A clone moves from 1 to 2 on its first Update; 0 is never reached again, so it stays
 			// inert as a dropper.
-			switchedOn = 2;
+			switchedOn = Tower_Type.Once_Explo;
 		}
 	}
 

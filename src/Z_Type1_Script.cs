@@ -272,7 +272,7 @@ public class Z_Type1_Script : MonoBehaviour
 		// Only an armed mine (switchedOn 2) explodes; the blast clone is named Explo_RadiusA so
 		// the zombies it reaches take the blast damage below.
 		if ((other.name == "ClonedMine") &&
-					(other.GetComponent<Mines_Script>().switchedOn == 2)) { //recently placed MINE, not on table
+					(other.GetComponent<Mines_Script>().switchedOn == Tower_Type.Once_Explo)) { //recently placed MINE, not on table
 			GameObject explo_RadiusA = GameObject.Find ("Explo_RadiusA");
 			
 			GameObject explo_RadClone = Instantiate (explo_RadiusA, transform.position, Quaternion.identity) as GameObject;
