@@ -309,8 +309,8 @@ public class TD_PlayerStatus : MonoBehaviour {
 
 	public void DestroyHollowCylinder (GameObject other) {
 		if (other.gameObject.transform.FindChild ("HollowCylinder") != null) {
-			GameObject Setter = other.gameObject.transform.FindChild ("HollowCylinder").gameObject;
-			Destroy (Setter);
+			GameObject hollowCylinder = other.gameObject.transform.FindChild ("HollowCylinder").gameObject;
+			Destroy (hollowCylinder);
 		}
 	}//END OF DESTROYHOLLOWCYLINDER
 

@@ -180,8 +180,8 @@ public class ZWalkers_Script : MonoBehaviour
 			//From Shot P.1
 			if (other.name == "BD") 
 			{
-				Player_WeapControl_Script tPw = player.GetComponent <Player_WeapControl_Script> ();
-				GameObject SelectedObj = tPw.holdWeaponType;
+				Player_WeapControl_Script player_WeapControl_Script = player.GetComponent <Player_WeapControl_Script> ();
+				GameObject SelectedObj = player_WeapControl_Script.holdWeaponType;
 				// Only the Handgun deals damage here; a bullet from any other held weapon is still
 				// destroyed but does no damage.
 				if (SelectedObj.name == "Handgun") 
@@ -342,24 +342,24 @@ public class ZWalkers_Script : MonoBehaviour
 		Respawn_or_DontRespawn ();
 	}
 
-	IEnumerator DisableBodyPartsColliders (GameObject Nek, GameObject Bod, GameObject LSld, GameObject RSld, GameObject HipClone) 
+	IEnumerator DisableBodyPartsColliders (GameObject neck, GameObject body, GameObject leftShoulder, GameObject rightShoulder, GameObject hipClone) 
 	{
 		//Create Timer
 		yield return new WaitForSeconds (2);
 
 		//Disable Rigidbodies
-		Nek.GetComponent<Rigidbody>().isKinematic = true;
-		Bod.GetComponent<Rigidbody>().isKinematic = true;
-		LSld.GetComponent<Rigidbody>().isKinematic = true;
-		RSld.GetComponent<Rigidbody>().isKinematic = true;
-		HipClone.GetComponent<Rigidbody>().isKinematic = true;
+		neck.GetComponent<Rigidbody>().isKinematic = true;
+		body.GetComponent<Rigidbody>().isKinematic = true;
+		leftShoulder.GetComponent<Rigidbody>().isKinematic = true;
+		rightShoulder.GetComponent<Rigidbody>().isKinematic = true;
+		hipClone.GetComponent<Rigidbody>().isKinematic = true;
 
 		//Set Collider Trigger
-		Nek.GetComponent<Collider>().isTrigger = true;
-		Bod.GetComponent<Collider>().isTrigger = true;
-		LSld.GetComponent<Collider>().isTrigger = true;
-		RSld.GetComponent<Collider>().isTrigger = true;
-		HipClone.GetComponent<Collider>().isTrigger = true;
+		neck.GetComponent<Collider>().isTrigger = true;
+		body.GetComponent<Collider>().isTrigger = true;
+		leftShoulder.GetComponent<Collider>().isTrigger = true;
+		rightShoulder.GetComponent<Collider>().isTrigger = true;
+		hipClone.GetComponent<Collider>().isTrigger = true;
 	}
 
 	void CreateSlashMark()
@@ -377,11 +377,11 @@ public class ZWalkers_Script : MonoBehaviour
 	void CreateBloodPuff()
 	{
 		//Name:
-		GameObject MainCamera = GameObject.Find ("MainCamera");
-		Vector3 MainC = MainCamera.transform.position;
+		GameObject mainCamera = GameObject.Find ("MainCamera");
+		Vector3 mainCameraPosition = mainCamera.transform.position;
 		GameObject bloodPuff = GameObject.Find ("Z_BloodPuff");
 		GameObject bloodPuffClone = Instantiate (bloodPuff, transform.position, transform.rotation) as GameObject;	
-		bloodPuffClone.transform.LookAt (MainC);
+		bloodPuffClone.transform.LookAt (mainCameraPosition);
 		// 50 frame-times is about 0.83 seconds at 60 fps.
 		Destroy (bloodPuffClone, 50 * Time.deltaTime);
 	}
@@ -429,9 +429,9 @@ public class ZWalkers_Script : MonoBehaviour
 	    GetComponent<Collider>().isTrigger = true;
 
 	    // The int overload excludes the maximum, so 21 gives spawn points 1 to 20.
-	    int ruZombie = Random.Range(1, 21);
+	    int randomSpwPt = Random.Range(1, 21);
 	    
-	    switch (ruZombie) 
+	    switch (randomSpwPt) 
 	    {
 	    case 1:
 		transform.position = z_Restart1.transform.position;

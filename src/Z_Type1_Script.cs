@@ -230,9 +230,9 @@ public class Z_Type1_Script : MonoBehaviour
 		// Bullet damage depends on the weapon the player holds when the bullet arrives; the sniper
 		// adds no blood puff.
 		if (other.name == "BD") {
-			Player_WeapControl_Script playwspns;
-			playwspns = player.GetComponent<Player_WeapControl_Script>();
-			GameObject playerWeap = playwspns.holdWeaponType;
+			Player_WeapControl_Script player_WeapControl_Script;
+			player_WeapControl_Script = player.GetComponent<Player_WeapControl_Script>();
+			GameObject playerWeap = player_WeapControl_Script.holdWeaponType;
 
 			if (playerWeap.name == "Handgun")
 			{
@@ -506,11 +506,11 @@ public class Z_Type1_Script : MonoBehaviour
 			Vector3 mainCameraPosition = mainCamera.transform.position;
 
 			GameObject bloodPuff = GameObject.Find ("Z_BloodPuff");
-			GameObject bldpuff = Instantiate (bloodPuff, transform.position,
+			GameObject bloodPuffClone = Instantiate (bloodPuff, transform.position,
 				transform.rotation) as GameObject;
 
-			bldpuff.transform.LookAt (mainCameraPosition);
-			Destroy (bldpuff, 50 * Time.deltaTime);
+			bloodPuffClone.transform.LookAt (mainCameraPosition);
+			Destroy (bloodPuffClone, 50 * Time.deltaTime);
 		}
 	}
 
@@ -523,12 +523,12 @@ public class Z_Type1_Script : MonoBehaviour
 		Vector3 mainCameraPosition = mainCamera.transform.position;
 
 		GameObject deadParts = GameObject.Find ("Z_Explosion01");
-		GameObject deadPrts = Instantiate(deadParts, 
+		GameObject deadPartsClone = Instantiate(deadParts, 
 									gameObject.transform.position,
 									transform.rotation) as GameObject;
 
-		deadPrts.transform.LookAt (mainCameraPosition);
-		Destroy (deadPrts, 50 * Time.deltaTime);
+		deadPartsClone.transform.LookAt (mainCameraPosition);
+		Destroy (deadPartsClone, 50 * Time.deltaTime);
 
 		Respawn();
 	}
