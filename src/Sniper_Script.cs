@@ -98,7 +98,7 @@ public class Sniper_Script : MonoBehaviour {
             muzzle.SetActive(true);
             StartCoroutine(MuzzleFlash());
 
-            (transform.gameObject.transform.FindChild("HaloLight").transform.gameObject.GetComponent("Halo") as Behaviour).enabled = true;
+            (transform.FindChild("HaloLight").GetComponent("Halo") as Behaviour).enabled = true;
             // Copies a scene object named "BulletDecal" at the dot; the copy is removed after 0.3
             // s.
             GameObject bulletDecalRend = GameObject.Find("BulletDecal");
@@ -142,7 +142,7 @@ public class Sniper_Script : MonoBehaviour {
         if (muzzle.activeSelf)
         {
             muzzle.SetActive(false);
-            (transform.gameObject.transform.FindChild("HaloLight").transform.gameObject.GetComponent("Halo") as Behaviour).enabled = false;
+            (transform.FindChild("HaloLight").GetComponent("Halo") as Behaviour).enabled = false;
         }
 
     }

@@ -388,8 +388,8 @@ public class ZWalkers_Script : MonoBehaviour
 
 	void Respawn_or_DontRespawn()
 	{
-		int NowLevel = tD_levelManager.GetComponent<TD_LevelManager>().nowLevel;
-		int MaxLevel = tD_levelManager.GetComponent<TD_LevelManager>().maxLevel;
+		int NowLevel = tD_levelManager.nowLevel;
+		int MaxLevel = tD_levelManager.maxLevel;
 
 		//First respawn into new clone
 		if (NowLevel < MaxLevel) 

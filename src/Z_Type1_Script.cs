@@ -361,9 +361,7 @@ public class Z_Type1_Script : MonoBehaviour
 		// it climbs over the obstacle.
 		if ((other.tag == "JumpHighCollision") || (other.tag == "JumpHighColl_Long"))
 		{
-			int jumpForce = JumpForce;
-					
-			transform.Translate(Vector3.up * jumpForce
+			transform.Translate(Vector3.up * JumpForce
 													* Time.deltaTime);
 					
 			State = 1;
@@ -393,9 +391,7 @@ public class Z_Type1_Script : MonoBehaviour
 	{
 		if ((other.collider.tag == "JumpHighCollision") || (other.collider.tag == "JumpHighColl_Long"))
 		{
-			int jumpForce = JumpForce;
-					
-			transform.Translate(Vector3.up * jumpForce
+			transform.Translate(Vector3.up * JumpForce
 													* Time.deltaTime);
 					
 			State = 1;
