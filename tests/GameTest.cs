@@ -55,6 +55,9 @@ public abstract class GameTest : IDisposable {
 		return (p.x * Screen.width + t.pixelInset.x + t.pixelInset.width / 2 + dx) + " " + (p.y * Screen.height + t.pixelInset.y + t.pixelInset.height / 2 + dy);
 	}
 
+	/// <summary>A finger on a pixel ("X Y") in that phase for a frame, then lifted for a frame.</summary>
+	protected string Tap (string at, string phase) { return Run ("touch " + at + " " + phase, "frames 1", "touch", "frames 1"); }
+
 	/// <summary>Holds a finger on a button: Began for a frame, then Stationary.</summary>
 	protected string Hold (string button, int frames) { return HoldAt (At (button), frames); }
 

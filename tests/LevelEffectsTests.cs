@@ -11,8 +11,6 @@ public class LevelEffectsTests : GameTest {
 		return string.Join (",", Host.animatorBools.Where (animator.GetBool));
 	}
 
-	string Tap (string at) { return Run ("touch " + at + " Ended", "frames 1", "touch", "frames 1"); }
-
 	static float Yaw (Transform t) { return Mathf.DeltaAngle (0, t.eulerAngles.y); }
 
 	static void Alive (Object o) { Assert.True (o != null, "expected it still there"); }
@@ -79,13 +77,13 @@ public class LevelEffectsTests : GameTest {
 		GameObject zoomIn = Obj ("ZoomIn"), zoomOut = Obj ("ZoomOut");
 		string inAt = At ("ZoomIn"), outAt = At ("ZoomOut");
 		Assert.Equal (60f, Camera.main.fieldOfView, 2);
-		Tap (inAt);
+		Tap (inAt, "Ended");
 		Assert.Equal (40f, Camera.main.fieldOfView, 2);
-		Tap (inAt);
+		Tap (inAt, "Ended");
 		Assert.Equal (20f, Camera.main.fieldOfView, 2);
-		Tap (outAt);
+		Tap (outAt, "Ended");
 		Assert.Equal (40f, Camera.main.fieldOfView, 2);
-		Tap (outAt);
+		Tap (outAt, "Ended");
 		Assert.Equal (60f, Camera.main.fieldOfView, 2);
 		Run ("key Escape", "frames 2");
 		Assert.False (zoomIn.activeSelf);
@@ -116,11 +114,11 @@ public class LevelEffectsTests : GameTest {
 		Renderer[] renderers = roof.GetComponentsInChildren<Renderer> ();
 		BoxCollider solid = roof.GetComponents<BoxCollider> ()[1];
 		string zoomIn = At ("ZoomIn"), zoomOut = At ("ZoomOut");
-		Tap (zoomIn);
+		Tap (zoomIn, "Ended");
 		Place (-21, -8);
 		Assert.Equal (3, renderers.Count (r => r.enabled));
 		Assert.True (solid.enabled);
-		Tap (zoomOut);
+		Tap (zoomOut, "Ended");
 		Assert.Equal (0, renderers.Count (r => r.enabled));
 		Assert.False (solid.enabled);
 		Place (-21, -2);
@@ -128,7 +126,7 @@ public class LevelEffectsTests : GameTest {
 		Assert.True (solid.enabled);
 		// Zoomed in while inside: the roof shows again; leaving makes its box solid again.
 		Place (-21, -8);
-		Tap (zoomIn);
+		Tap (zoomIn, "Ended");
 		Assert.Equal (3, renderers.Count (r => r.enabled));
 		Place (-21, -2);
 		Assert.True (solid.enabled);
@@ -277,11 +275,11 @@ public class LevelEffectsTests : GameTest {
 		Assert.Equal (hop, z.position.y, 3);
 
 		// Two quick taps: the first dart restarts the hop, the second still meets the rising body.
-		Run ("touch " + south + " Began", "frames 1", "touch", "frames 1");
+		Tap (south, "Began");
 		Assert.Equal (5, zombie.ZLife);
 		Assert.True (z.position.y > hop + 0.1f);
 		Alive (Obj ("Z_BloodPuff(Clone)"));
-		Run ("touch " + south + " Began", "frames 1", "touch", "frames 1");
+		Tap (south, "Began");
 		Assert.Equal (10, zombie.ZLife);
 		Alive (Obj ("Z_Explosion01(Clone)"));
 		Assert.Equal ("JumpHighCollision", Obj ("Head(Clone)").tag);
@@ -326,7 +324,7 @@ public class LevelEffectsTests : GameTest {
 		BuyPack ();
 		EnterLevel ();
 		Place (-9, 6, 1);
-		Run ("touch " + At ("RotateFrame", 0, 40) + " Began", "frames 1", "touch", "frames 1");
+		Tap (At ("RotateFrame", 0, 40), "Began");
 		Assert.Equal ("Bamboo 19", TextOf ("Ammo_Text"));
 		GameObject smoke = Obj ("BulletSmoke(Clone)");
 		Alive (smoke);

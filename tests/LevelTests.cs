@@ -66,7 +66,7 @@ public class LevelTests : GameTest {
 		Assert.Equal ("Out of Darts", TextOf ("Info_Text"));
 	}
 
-	void SwitchWeapon () { Run ("touch " + At ("ChangeWeapons") + " Began", "frames 1", "touch", "frames 1"); }
+	void SwitchWeapon () { Tap (At ("ChangeWeapons"), "Began"); }
 
 	[Fact]
 	public void WeaponSwitchNeedsTwoWeaponsAndCyclesWrappingAfterTheLast () {
